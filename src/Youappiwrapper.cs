@@ -144,6 +144,7 @@ public class YouappiWrapper:MonoBehaviour{
 		rewardedVideoAd.AdClick += (object sender, AdUnitEventArg AdUnitEventArg) => {
 		};
 
+		interstitialAd.load();
 		interstitialVideoAd.load();
 		rewardedVideoAd.load();
 	}

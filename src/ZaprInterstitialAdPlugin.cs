@@ -23,7 +23,7 @@ public class ZaprInterstitialAdPlugin : MonoBehaviour {
 	private bool permissionRequestEnabled = false;
 	private string userGender;
 
-	public ZaprInterstitialAdPlugin() {
+	void Awake() {
 		// The activity and native plugin are fetched once here and reused by every later call.
 		activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
 		zaprInterstitialPlugin = new AndroidJavaObject("com.redbricklane.zapr.unity.banner.ZaprInterstitialPlugin");

@@ -23,7 +23,7 @@ public class ZaprRewardedVideoAdPlugin : MonoBehaviour
 	private bool permissionRequestEnabled = false;
 	private string userGender;
 
-	public ZaprRewardedVideoAdPlugin() {
+	void Awake() {
 		// The activity and native plugin are fetched once here and reused by every later call.
 		activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
 		zaprRewardedVideoAdPlugin = new AndroidJavaObject("com.redbricklane.zapr.unity.video.ZaprRewardedVideoPlugin");
@@ -213,10 +213,10 @@ public class ZaprRewardedVideoAdPlugin : MonoBehaviour
 			// Called when a reward video ad is gratified
 			string[] separators = {"|"};
 			// Expects "name|amount", e.g. "coins|50" gives ("coins", 50.0). A response without "|"
-			// or with an amount that does not parse throws. double.Parse reads the decimal
-			// separator from the current culture.
+			// or with an amount that does not parse throws. The amount is read with "." as the decimal
+			// separator, whatever the current culture.
 			string[] split = response.Split(separators, System.StringSplitOptions.None);
-			rewardListener.onRewardVideoGratified(split[0], double.Parse(split[1]));
+			rewardListener.onRewardVideoGratified(split[0], double.Parse(split[1], System.Globalization.CultureInfo.InvariantCulture));
 		}
 	}
 

@@ -7,13 +7,13 @@ public class ZaprUiUtils : MonoBehaviour
 	private AndroidJavaObject activityContext;
 	private AndroidJavaObject zaprUiUtils;
 
-	public ZaprUiUtils() {
+	void Awake() {
 		activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
 		zaprUiUtils = new AndroidJavaObject("com.redbricklane.zapr.unity.banner.ZaprUiUtils");
 	}
 
 	/// <summary>
-	/// Does nothing if no activity was found at construction; the activity is not read again here.
+	/// Does nothing if no activity was found at Awake; the activity is not read again here.
 	/// </summary>
 	public void updateUi() {
 		if(null != activityContext) {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -47,7 +48,7 @@ class Listener : IZaprInterstitialAdListener, IZaprRewardedVideoAdListener, IZap
 	public void onRewardVideoFinished() { heard.Add("finished"); }
 	public void onRewardVideoPlayerClosed() { heard.Add("closed"); }
 	public void onRewardVideoError(string error) { heard.Add("error " + error); }
-	public void onRewardVideoGratified(string name, double amount) { heard.Add("gratified " + name + " " + amount); }
+	public void onRewardVideoGratified(string name, double amount) { heard.Add("gratified " + name + " " + amount.ToString(CultureInfo.InvariantCulture)); }
 	public void onAdAlreadyLoaded(string adUnitId) { heard.Add("already loaded " + adUnitId); }
 	public void onAdRequestBlocked(int code, string message) { heard.Add("blocked " + code + " " + message); }
 }

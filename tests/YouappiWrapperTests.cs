@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -33,14 +35,14 @@ public class YouappiWrapperTests {
 	}
 
 	[Fact]
-	public void loadedInterstitialIsShownAtOnce() {
+	public void startLoadsTheInterstitialAndShowsItAtOnce() {
+		TextWriter console = Console.Out;
+		StringWriter written = new StringWriter();
+		Console.SetOut(written);
 		YouappiWrapper wrapper = startWrapper();
-		int ended = 0;
-		YouappiWrapper.interstitialAd.AdEnded += (sender, args) => ended++;
+		Console.SetOut(console);
 
-		YouappiWrapper.interstitialAd.load();
-
-		Assert.Equal(1, ended);
+		Assert.Contains("YouAPPi show inSamplePlacement", written.ToString());
 		Assert.False(wrapper.IsInterstitialReady());
 		Assert.False(YouappiWrapper._youappiInterstitialAdsReady);
 	}

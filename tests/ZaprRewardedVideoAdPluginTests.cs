@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -65,10 +66,14 @@ public class ZaprRewardedVideoAdPluginTests {
 		}
 		GameObject.Find("Rewarded").SendMessage("onZaprRewardVideoAdError", "no fill");
 		GameObject.Find("Rewarded").SendMessage("onZaprRewardVideoAdGratified", "coins|50");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		GameObject.Find("Rewarded").SendMessage("onZaprRewardVideoAdGratified", "coins|2.5");
+		CultureInfo.CurrentCulture = culture;
 		GameObject.Find("Rewarded").SendMessage("onZaprRewardVideoAdAlreadyLoaded", "unit");
 		GameObject.Find("Rewarded").SendMessage("onZaprRewardVideoAdRequestBlocked", "3|limit");
 
 		Assert.Equal(new[] { "response <VAST/>", "ready <VAST/>", "started", "clicked", "finished", "closed", "error no fill",
-			"gratified coins 50", "already loaded unit", "blocked 3 limit" }, listener.heard);
+			"gratified coins 50", "gratified coins 2.5", "already loaded unit", "blocked 3 limit" }, listener.heard);
 	}
 }
