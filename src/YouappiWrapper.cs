@@ -56,7 +56,7 @@ public class YouappiWrapper:MonoBehaviour{
 			_youappiInterstitialAdsReady = true;
 			interstitialAd.show();
 		};
-		interstitialAd.LoadFailure += (object sender, ErrorEventArgs AdUnitEventArg) => {
+		interstitialAd.LoadFailure += (object sender, ErrorEventArgs ErrorEventArgs) => {
 			_youappiInterstitialAdsReady = false;
 		};
 		interstitialAd.AdStarted += (object sender, AdUnitEventArg AdUnitEventArg) => {
@@ -68,7 +68,7 @@ public class YouappiWrapper:MonoBehaviour{
 		};
 		interstitialAd.CardClose += (object sender, AdUnitEventArg AdUnitEventArg) => {
 		};
-		interstitialAd.ShowFailure += (object sender, ErrorEventArgs AdUnitEventArg) => {
+		interstitialAd.ShowFailure += (object sender, ErrorEventArgs ErrorEventArgs) => {
 			_youappiInterstitialAdsReady = false;
 		};
 		interstitialAd.AdClick += (object sender, AdUnitEventArg AdUnitEventArg) => {
@@ -80,7 +80,7 @@ public class YouappiWrapper:MonoBehaviour{
 		interstitialVideoAd.LoadSuccess += (object sender, AdUnitEventArg AdUnitEventArg) => {
 			_youappiInterstitialVideoAdsReady = true;
 		};
-		interstitialVideoAd.LoadFailure += (object sender, ErrorEventArgs AdUnitEventArg) => {
+		interstitialVideoAd.LoadFailure += (object sender, ErrorEventArgs ErrorEventArgs) => {
 			_youappiInterstitialVideoAdsReady = false;
 		};
 		interstitialVideoAd.AdStarted += (object sender, AdUnitEventArg AdUnitEventArg) => {
@@ -100,7 +100,7 @@ public class YouappiWrapper:MonoBehaviour{
 		};
 		interstitialVideoAd.CardClose += (object sender, AdUnitEventArg AdUnitEventArg) => {
 		};
-		interstitialVideoAd.ShowFailure += (object sender, ErrorEventArgs AdUnitEventArg) => {
+		interstitialVideoAd.ShowFailure += (object sender, ErrorEventArgs ErrorEventArgs) => {
 			_youappiInterstitialVideoAdsReady = false;
 			interstitialVideoAd.load();
 		};
@@ -115,7 +115,7 @@ public class YouappiWrapper:MonoBehaviour{
 			_youappiRewardedAdsReady = true;
 			interstitialVideoAd.load();
 		};
-		rewardedVideoAd.LoadFailure += (object sender, ErrorEventArgs AdUnitEventArg) => {
+		rewardedVideoAd.LoadFailure += (object sender, ErrorEventArgs ErrorEventArgs) => {
 			_youappiRewardedAdsReady = false;
 			interstitialVideoAd.load();
 		};
@@ -137,7 +137,7 @@ public class YouappiWrapper:MonoBehaviour{
 		};
 		rewardedVideoAd.CardClose += (object sender, AdUnitEventArg AdUnitEventArg) => {
 		};
-		rewardedVideoAd.ShowFailure += (object sender, ErrorEventArgs AdUnitEventArg) => {
+		rewardedVideoAd.ShowFailure += (object sender, ErrorEventArgs ErrorEventArgs) => {
 			_youappiRewardedAdsReady = false;
 			rewardedVideoAd.load();
 		};
